@@ -1,0 +1,23 @@
+using UnityEngine;
+
+[System.Serializable]
+public class OnTriger : MonoBehaviour
+{
+	public Transform roditel;
+	
+	public virtual void Update()
+	{
+		if (!(transform.position.x - roditel.position.x <= 3))
+		{
+			(gameObject.transform.GetComponent<UnityEngine.Component>()).gameObject.layer = 10;
+		}
+	}
+	
+	public virtual void OnTriggerEnter2D( Collider2D coll )
+	{
+		if ("Contakt" == (coll.gameObject.GetComponent<UnityEngine.Component>()).gameObject.name)
+		{
+			(gameObject.transform.GetComponent<UnityEngine.Component>()).gameObject.layer = 10;
+		}
+	}
+}
