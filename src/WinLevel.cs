@@ -47,6 +47,10 @@ public class WinLevel : MonoBehaviour {
 			if (this.onTrig) {
 				coll.gameObject.SendMessage ("WinLevel");
 				prohod.SendMessage ("MoneyInLevel");
+				// Winning the furthest open level opens the next one on the Map.
+				if (PlayerPrefs.GetInt ("LevelOn") == PlayerPrefs.GetInt ("Level")) {
+					PlayerPrefs.SetInt ("Level", PlayerPrefs.GetInt ("LevelOn") + 1);
+				}
 				if (endGame) {
 					endGameObject.SetActive (true);
 				}
