@@ -31,12 +31,13 @@ public abstract class Game
 		return output.ToString();
 	}
 
-	/// <summary>A level with car 1 owned and its stock motor and fuel; setup may change the saved values first.</summary>
+	/// <summary>A level with car 1 owned with its stock motor and fuel, and no coins; setup may change the saved values first.</summary>
 	protected static void Level(int number, Action setup = null)
 	{
 		Host.Start("Intro");
 		PlayerPrefs.SetInt("Car", 1);
 		PlayerPrefs.SetInt("CarBay1", 1);
+		PlayerPrefs.SetInt("MoneyStart", 1);
 		PlayerPrefs.SetInt("LevelOn", number);
 		PlayerPrefs.SetInt("VazMotor", 1400);
 		PlayerPrefs.SetFloat("VazFuel", 7);
@@ -44,10 +45,10 @@ public abstract class Game
 		Run("scene Level" + number);
 	}
 
-	/// <summary>The object of that name, shown or hidden, in the loaded scene.</summary>
-	protected static GameObject Find(string name)
+	/// <summary>The first object of that name, shown or hidden, in the loaded scene; with a parent, its child.</summary>
+	protected static GameObject Find(string name, string parent = null)
 	{
-		return Engine.objects.First(o => o.name == name);
+		return Engine.objects.First(o => o.name == name && (parent == null || o.transform.parent == Find(parent).transform));
 	}
 
 	protected static void Place(string name, float x)

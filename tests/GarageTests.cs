@@ -6,12 +6,12 @@ public class GarageTests : Game
 {
 	static string Price(string upgrade)
 	{
-		return Engine.objects.First(o => o.name == "Price" && o.transform.parent == Find(upgrade).transform).GetComponent<TextMesh>().text;
+		return Find("Price", upgrade).GetComponent<TextMesh>().text;
 	}
 
 	static float Bar(string upgrade)
 	{
-		return Engine.objects.First(o => o.name == "Bar" && o.transform.parent == Find(upgrade).transform).transform.localScale.y;
+		return Find("Bar", upgrade).transform.localScale.y;
 	}
 
 	/// <summary>The Garage with car 1 chosen and the given coins.</summary>
