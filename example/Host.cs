@@ -104,7 +104,7 @@ public static class Host
 	{
 		foreach (var o in Engine.objects.Where(o => o.activeInHierarchy))
 		{
-			string at = Path(o.transform) + " " + o.transform.position;
+			string at = Path(o.transform) + " " + o.transform.position + (o.layer != 0 ? " layer " + o.layer : "");
 			var mesh = o.GetComponent<TextMesh>();
 			if (mesh != null) Console.WriteLine(at + " text \"" + mesh.text + "\"");
 			var text = o.GetComponent<GUIText>();
@@ -118,7 +118,7 @@ public static class Host
 			var sprite = o.GetComponent<SpriteRenderer>();
 			if (sprite != null)
 				Console.WriteLine(at + " sprite " + sprite.sprite.name + " alpha " + Number(sprite.color.a) + (o.transform.localScale.x != 1 || o.transform.localScale.y != 1 ? " scale " + (Vector2)o.transform.localScale : ""));
-			if (o.GetComponent<Camera>() != null) Console.WriteLine(at + " camera");
+			if (o.GetComponent<Camera>() != null) Console.WriteLine(at + " camera, time scale " + Number(Time.timeScale));
 		}
 	}
 

@@ -514,6 +514,7 @@ public static class Scenes
 		walker.robot[0].AddComponent<Animation>();
 
 		var zone = Make("SlowMotion", 35, 0);
+		Draw(zone);
 		zone.AddComponent<TimeS>();
 		zone.transform.localScale = new Vector3(2, 10, 1);
 		zone.AddComponent<Collider2D>().isTrigger = true;

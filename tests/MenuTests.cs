@@ -78,7 +78,7 @@ public class MenuTests : Game
 	}
 
 	[Fact]
-	public void AllOpenActsOnReleaseOnly()
+	public void AllOpenOpensEveryLevelWithCoins()
 	{
 		Start("Menu", "frames 1", "hold AllOpen 0");
 		Assert.Equal(5, Int("Level"));
