@@ -151,7 +151,7 @@ namespace UnityEngine
 			foreach (var script in Scripts(o => true))
 				if (script.started && script.gameObject.activeInHierarchy && !script.destroyed) script.Call("Update");
 			foreach (var animation in Object.FindObjectsOfType(typeof(Animation)).Cast<Animation>()) animation.time += Time.deltaTime;
-			foreach (var o in doomed.Select(d => d as GameObject ?? ((Component)d).gameObject).ToList())
+			foreach (var o in doomed.OfType<GameObject>().ToList())
 				foreach (var gone in objects.Where(x => x == o || IsUnder(x, o)).ToList()) Remove(gone);
 			doomed.Clear();
 			if (nextScene != null) Load(nextScene);

@@ -15,7 +15,7 @@ namespace UnityEngine
 
 		public static implicit operator bool(Object o) { return (object)o != null && !o.destroyed; }
 
-		/// <summary>Takes effect at the end of the frame.</summary>
+		/// <summary>Takes a GameObject, with its children, at the end of the frame.</summary>
 		public static void Destroy(Object o) { Engine.doomed.Add(o); }
 
 		public static void DontDestroyOnLoad(Object o) { ((o as Component)?.gameObject ?? (GameObject)o).kept = true; }
@@ -110,7 +110,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } internal set { owner = value; name = value.name; } }
 		public Transform transform { get { return gameObject.transform; } }
 
-		internal virtual Component Copy() { return (Component)MemberwiseClone(); }
+		internal Component Copy() { return (Component)MemberwiseClone(); }
 
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
