@@ -78,9 +78,9 @@ public static class Scenes
 		return fon;
 	}
 
-	static GameObject Camera(float x = 0)
+	static GameObject Camera()
 	{
-		var camera = Make("Camera", x);
+		var camera = Make("Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		return camera;

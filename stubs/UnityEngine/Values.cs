@@ -44,7 +44,6 @@ namespace UnityEngine
 	public struct JointMotor2D
 	{
 		public float motorSpeed;
-		public float maxMotorTorque;
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
