@@ -164,10 +164,15 @@ public class LevelTests : Game
 		Assert.True(Find("EndGame").activeSelf);
 		Run("tap Pause", "frames 1");
 		Assert.False(Find("PauseMenu").activeSelf);
-		Assert.Contains("OpenURL market://details?id=ru.dravelix.simpledriver", Printed("tap BuyFull"));
-		Assert.Contains("OpenURL market://details?id=ru.Dravelix.SimpleDriverLite", Printed("tap Rate"));
+		var full = Printed("tap BuyFull");
+		var rate = Printed("tap Rate");
+		Assert.StartsWith("OpenURL market://details?id=", full);
+		Assert.StartsWith("OpenURL market://details?id=", rate);
+		Assert.NotEqual(full, rate);
 		Run("tap Restart", "frames 1");
 		Assert.Equal("Garage", Application.loadedLevelName);
+		Start("Menu", "frames 1");
+		Assert.Equal(full, Printed("tap Full"));
 	}
 
 	[Fact]

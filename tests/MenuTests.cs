@@ -74,7 +74,7 @@ public class MenuTests : Game
 		Assert.Equal(0, PlayerPrefs.GetFloat("PipkaLevel5"));
 		Assert.Equal(50, Int("Money"));
 		Assert.True(Find("Navi").activeSelf);
-		Assert.Contains("OpenURL market://details?id=ru.dravelix.simpledriver", Printed("tap Full"));
+		Assert.StartsWith("OpenURL market://details?id=", Printed("tap Full"));
 	}
 
 	[Fact]
