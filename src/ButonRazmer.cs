@@ -28,7 +28,8 @@ public class ButonRazmer : MonoBehaviour
 
 	public virtual void Start()
 	{
-		widt = Screen.width;
+		// Screens wider than 16:9 are laid out as 16:9: prom reaches zero at aspect 2.
+		widt = Math.Min(Screen.width, Screen.height * 16f / 9f);
 		heigh = Screen.height;
 		// Spacing shrinks as the screen widens: aspect 1.5 gives prom = 3.75 and promejutok = 0.4.
 		prom = 7.5f - (widt / heigh - 1f) * 7.5f;

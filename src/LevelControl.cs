@@ -108,9 +108,10 @@ public class LevelControl : MonoBehaviour
 	public virtual void MoneyInLevel()
 	{
 		moneyO = PlayerPrefs.GetInt("Money");
-		moneyO = (int) (moneyO + money / endPipka * cam.position.x);
+		// As on the display, a camera behind the start earns nothing.
+		moneyO = (int) (moneyO + money / endPipka * System.Math.Max(cam.position.x, 0f));
 		PlayerPrefs.SetInt("Money", moneyO);
-		// Stores the latest position even if it is lower than the previous best.
-		PlayerPrefs.SetFloat("PipkaLevel" + PlayerPrefs.GetInt("LevelOn"), pipka1.pixelInset.x);
+		// Stores the position only when it beats the previous best.
+		PlayerPrefs.SetFloat("PipkaLevel" + PlayerPrefs.GetInt("LevelOn"), System.Math.Max(pipka1.pixelInset.x, PlayerPrefs.GetFloat("PipkaLevel" + PlayerPrefs.GetInt("LevelOn"))));
 	}
 }

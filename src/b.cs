@@ -97,9 +97,10 @@ public class b : MonoBehaviour
 			{
 				d = c;
 			}
-			if (c != 0)
+			if (d != 0)
 			{
-				// Upgrade buttons get the new car number, negated, so they only refresh.
+				// Upgrade buttons get the new car number, negated, so they only refresh; a blocked
+				// move sends nothing.
 				motor.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - c);
 				turbo.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - c);
 				fuel.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - c);

@@ -183,6 +183,10 @@ public class GarageTests : Game
 		var expected = new[] { 5.653f, 2.827f, -2.827f, -5.653f, 5.633f, -5.633f };
 		var actual = new[] { "Protect", "Wheel", "Turbo", "Motor", "Right", "Left" }.Select(b => Find(b).transform.position.x);
 		Assert.Equal(expected, actual.Select(x => (float)System.Math.Round(x, 3)));
+		// A 2:1 phone, where the spacing would divide by zero, gets the 16:9 layout.
+		Screen.width = 1440;
+		Run("scene Garage");
+		Assert.Equal(expected, actual.Select(x => (float)System.Math.Round(x, 3)));
 	}
 
 	[Fact]

@@ -119,6 +119,11 @@ public class LevelTests : Game
 		Assert.Equal("Garage", Application.loadedLevelName);
 		Assert.Equal((int)(100 / 110f * camera), Int("Money"));
 		Assert.Equal(pipka, PlayerPrefs.GetFloat("PipkaLevel1"));
+		// A shorter run leaves the best mark as it was.
+		PlayerPrefs.SetFloat("VazFuel", 2);
+		Run("scene Level1", "hold Gas 60", "frames 125");
+		Assert.Equal("Garage", Application.loadedLevelName);
+		Assert.Equal(pipka, PlayerPrefs.GetFloat("PipkaLevel1"));
 	}
 
 	[Fact]

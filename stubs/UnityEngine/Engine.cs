@@ -28,7 +28,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 1280; } }
+		/// <summary>The host may set a wider device; Engine.Reset goes back to 1280.</summary>
+		public static int width = 1280;
 		public static int height { get { return 720; } }
 	}
 
@@ -71,13 +72,14 @@ namespace UnityEngine
 		static bool running;
 		static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-		/// <summary>Starts over with no objects, empty PlayerPrefs and time at normal speed, then builds the scene.</summary>
+		/// <summary>Starts over with no objects, empty PlayerPrefs, time at normal speed and a 1280 x 720 screen, then builds the scene.</summary>
 		public static void Reset(string scene)
 		{
 			foreach (var o in objects) o.kept = false;
 			PlayerPrefs.DeleteAll();
 			Time.timeScale = 1;
 			Time.fixedDeltaTime = 0.02f;
+			Screen.width = 1280;
 			Application.quitCalled = false;
 			Input.touches = new Touch[0];
 			Input.keys = new KeyCode[0];
