@@ -72,7 +72,7 @@ public class Boom : MonoBehaviour {
 				obj2.rigidbody2D.AddForceAtPosition(new Vector2(y, 0), obj2.transform.position);
 			}
 			
-			Destroy(bochSprite.gameObject);
+			Destroy(bochSprite);
 			
 			// Making the barrel kinematic and a trigger stops it from colliding again, so the
 			// blast fires once.

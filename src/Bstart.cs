@@ -45,7 +45,7 @@ public class Bstart : MonoBehaviour
 				{
 					// Gameplay levels are named "Level" plus the saved number.
 					Application.LoadLevel("Level" + PlayerPrefs.GetInt("LevelOn"));
-					if ((bool)music)
+					if (music)
 					{
 						music.audio.Stop();
 					}

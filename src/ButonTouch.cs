@@ -12,8 +12,8 @@ public class ButonTouch : MonoBehaviour
 			{
 				// Only the touch start is handled; the hit object gets Toch with the current
 				// positive car id, which means buy or toggle.
-				RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), Vector2.zero);
-				if ((bool)hit)
+				RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), Vector2.zero);
+				if (hit)
 				{
 					hit.transform.SendMessage("Toch", PlayerPrefs.GetInt("Car"));
 				}

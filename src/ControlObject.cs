@@ -32,7 +32,7 @@ public class ControlObject : MonoBehaviour
 		// The null check on control guards against the object being destroyed elsewhere first.
 		if(!dop && c == 1 && control) if(control.transform.position.x - cam.transform.position.x < distanc)
 		{
-			Destroy(control.gameObject);
+			Destroy(control);
 			c = 2;
 		}
 		
@@ -40,7 +40,7 @@ public class ControlObject : MonoBehaviour
 		// control passing distanc.
 		if(dop && c == 1) if((contr.transform.position.x - cam.transform.position.x) < -10)
 		{
-			Destroy(control.gameObject);
+			Destroy(control);
 			c = 2;
 		}
 	}

@@ -22,7 +22,7 @@ public class GlobalMusic : MonoBehaviour
 					this.music.transform.position = position;
 					// Keeps the music object alive through scene loads so the music goes on
 					// between scenes.
-					DontDestroyOnLoad(music.transform.gameObject);
+					DontDestroyOnLoad(music);
 				}
 			}
 			if (!this.music.audio.isPlaying)

@@ -54,26 +54,26 @@ public class Language : MonoBehaviour
 	{
 		if (1==ruOn)
 		{
-			for (int i = 0; i < ((System.Array) aSources).Length; i++)
+			for (int i = 0; i < aSources.Length; i++)
 			{
 				if ("TextRu" == aSources[i].name)
 				{
-					(aSources[i].GetComponent<UnityEngine.Component>()).gameObject.SetActive(true);
+					aSources[i].gameObject.SetActive(true);
 				}
 				if ("TextEn" == aSources[i].name)
 				{
-					(aSources[i].GetComponent<UnityEngine.Component>()).gameObject.SetActive(false);
+					aSources[i].gameObject.SetActive(false);
 				}
 			}
-			for (int i = 0; i < ((System.Array) aGuiText).Length; i++)
+			for (int i = 0; i < aGuiText.Length; i++)
 			{
 				if ("TextRu" == aGuiText[i].name)
 				{
-					(aGuiText[i].GetComponent<UnityEngine.Component>()).gameObject.SetActive(true);
+					aGuiText[i].gameObject.SetActive(true);
 				}
 				if ("TextEn" == aGuiText[i].name)
 				{
-					(aGuiText[i].GetComponent<UnityEngine.Component>()).gameObject.SetActive(false);
+					aGuiText[i].gameObject.SetActive(false);
 				}
 			}
 			// Saves the language now shown: 1 for Russian, 0 for English.
@@ -82,26 +82,26 @@ public class Language : MonoBehaviour
 		}
 		else
 		{
-			for (int i = 0; i < ((System.Array) aSources).Length; i++)
+			for (int i = 0; i < aSources.Length; i++)
 			{
 				if ("TextRu" == aSources[i].name)
 				{
-					(aSources[i].GetComponent<UnityEngine.Component>()).gameObject.SetActive(false);
+					aSources[i].gameObject.SetActive(false);
 				}
 				if ("TextEn" == aSources[i].name)
 				{
-					(aSources[i].GetComponent<UnityEngine.Component>()).gameObject.SetActive(true);
+					aSources[i].gameObject.SetActive(true);
 				}
 			}
-			for (int i = 0; i < ((System.Array) aGuiText).Length; i++)
+			for (int i = 0; i < aGuiText.Length; i++)
 			{
 				if ("TextRu" == aGuiText[i].name)
 				{
-					(aGuiText[i].GetComponent<UnityEngine.Component>()).gameObject.SetActive(false);
+					aGuiText[i].gameObject.SetActive(false);
 				}
 				if ("TextEn" == aGuiText[i].name)
 				{
-					(aGuiText[i].GetComponent<UnityEngine.Component>()).gameObject.SetActive(true);
+					aGuiText[i].gameObject.SetActive(true);
 				}
 			}
 			PlayerPrefs.SetInt("Lang", ruOn);

@@ -33,15 +33,15 @@ public class MapLevelSelect : MonoBehaviour
 		}
 		if (level > levelNumber)
 		{
-			((SpriteRenderer) textureObject.GetComponent(typeof(SpriteRenderer))).sprite = texture1;
+			textureObject.GetComponent<SpriteRenderer>().sprite = texture1;
 		}
 		if (level == levelNumber)
 		{
-			((SpriteRenderer) textureObject.GetComponent(typeof(SpriteRenderer))).sprite = texture2;
+			textureObject.GetComponent<SpriteRenderer>().sprite = texture2;
 		}
 		if (level < levelNumber)
 		{
-			((SpriteRenderer) textureObject.GetComponent(typeof(SpriteRenderer))).sprite = texture3;
+			textureObject.GetComponent<SpriteRenderer>().sprite = texture3;
 		}
 	}
 	
@@ -67,10 +67,10 @@ public class MapLevelSelect : MonoBehaviour
 				colo = colo - 0.02f;
 			}
 			float a = colo;
-			Color color = ((SpriteRenderer) textureObject.GetComponent(typeof(SpriteRenderer))).color;
+			Color color = textureObject.GetComponent<SpriteRenderer>().color;
 			color.a = a;
 			Color newColor = color;
-			((SpriteRenderer) textureObject.GetComponent(typeof(SpriteRenderer))).color = newColor;
+			textureObject.GetComponent<SpriteRenderer>().color = newColor;
 		}
 		// A fade to black runs over about 20 frames, then the chosen level is saved and the Garage
 		// scene is loaded.

@@ -9,15 +9,15 @@ public class OnTriger : MonoBehaviour
 	{
 		if (!(transform.position.x - roditel.position.x <= 3))
 		{
-			(gameObject.transform.GetComponent<UnityEngine.Component>()).gameObject.layer = 10;
+			gameObject.layer = 10;
 		}
 	}
 	
 	public virtual void OnTriggerEnter2D( Collider2D coll )
 	{
-		if ("Contakt" == (coll.gameObject.GetComponent<UnityEngine.Component>()).gameObject.name)
+		if ("Contakt" == coll.gameObject.name)
 		{
-			(gameObject.transform.GetComponent<UnityEngine.Component>()).gameObject.layer = 10;
+			gameObject.layer = 10;
 		}
 	}
 }

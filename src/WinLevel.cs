@@ -33,7 +33,7 @@ public class WinLevel : MonoBehaviour {
 			}
 		}
 		// Hides the pause menu while the end-game screen is active.
-		if ((bool)endGameObject) {
+		if (endGameObject) {
 			if (endGameObject.activeSelf == true) {
 				menu.SetActive (false);
 			}
