@@ -75,14 +75,14 @@ public class Bwheel : MonoBehaviour
 			{
 				// Cost is priceInt plus bay times priceInt; at bay 0 this is just priceInt, e.g.
 				// 250 coins for car 1.
-				int money = (int) (PlayerPrefs.GetInt("Money") - (priceInt + bay * priceInt));
+				int newMoney = (int) (PlayerPrefs.GetInt("Money") - (priceInt + bay * priceInt));
 				// A balance of exactly zero after paying is allowed; refresh calls with a negative
 				// car never spend.
-				if ((money > -1) && (car > 0))
+				if ((newMoney > -1) && (car > 0))
 				{
 					bay += 1;
-					this.money.text = string.Empty + money;
-					PlayerPrefs.SetInt("Money", money);
+					money.text = string.Empty + newMoney;
+					PlayerPrefs.SetInt("Money", newMoney);
 				}
 			}
 		}
@@ -99,11 +99,10 @@ public class Bwheel : MonoBehaviour
 		
 
 		// The bar's height follows the level: level 1 gives about 0.952, level 0 gives 0.
-		float y = bay / 1.05f;
-		Vector3 rectZ = RectZ.localScale;
-		rectZ.y = y;
-		Vector3 scale = rectZ;
-		RectZ.localScale = scale;
+		float scaleY = bay / 1.05f;
+		Vector3 localScale = RectZ.localScale;
+		localScale.y = scaleY;
+		RectZ.localScale = localScale;
 	
 		// Each vehicle block saves the level, then picks the wheel model; only a positive tap on
 		// an owned upgrade flips update between 0 and 1.
@@ -122,21 +121,17 @@ public class Bwheel : MonoBehaviour
 				}
 				if (update == 0)
 				{
-					float height = -0.09f;
-					Vector3 carVaz = this.carVaz.position;
-					carVaz.y = height;
-					Vector3 position = carVaz;
-					this.carVaz.position = position;
+					Vector3 position = carVaz.position;
+					position.y = -0.09f;
+					carVaz.position = position;
 					wheelVaz1.SetActive(true);
 					wheelVaz2.SetActive(false);
 				}
 				if (update == 1)
 				{
-					float height = 0.05f;
-					Vector3 carVaz1 = this.carVaz.position;
-					carVaz1.y = height;
-					Vector3 position = carVaz1;
-					this.carVaz.position = position;
+					Vector3 position = carVaz.position;
+					position.y = 0.05f;
+					carVaz.position = position;
 					wheelVaz1.SetActive(false);
 					wheelVaz2.SetActive(true);
 				}
@@ -146,11 +141,9 @@ public class Bwheel : MonoBehaviour
 				// Without the upgrade the stock wheels are forced and the saved choice is reset to
 				// 0.
 				update = 0;
-				float height = -0.09f;
-				Vector3 carVaz2 = this.carVaz.position;
-				carVaz2.y = height;
-				Vector3 position = carVaz2;
-				this.carVaz.position = position;
+				Vector3 position = carVaz.position;
+				position.y = -0.09f;
+				carVaz.position = position;
 				wheelVaz1.SetActive(true);
 				wheelVaz2.SetActive(false);
 			}
@@ -171,21 +164,17 @@ public class Bwheel : MonoBehaviour
 				}
 				if (update == 0)
 				{
-					float height = 0.28f;
-					Vector3 carUaz = this.carUaz.position;
-					carUaz.y = height;
-					Vector3 position = carUaz;
-					this.carUaz.position = position;
+					Vector3 position = carUaz.position;
+					position.y = 0.28f;
+					carUaz.position = position;
 					wheelUaz1.SetActive(true);
 					wheelUaz2.SetActive(false);
 				}
 				if (update == 1)
 				{
-					float height = 0.5f;
-					Vector3 carUaz1 = this.carUaz.position;
-					carUaz1.y = height;
-					Vector3 position = carUaz1;
-					this.carUaz.position = position;
+					Vector3 position = carUaz.position;
+					position.y = 0.5f;
+					carUaz.position = position;
 					wheelUaz1.SetActive(false);
 					wheelUaz2.SetActive(true);
 				}
@@ -193,11 +182,9 @@ public class Bwheel : MonoBehaviour
 			else
 			{
 				update = 0;
-				float height = 0.28f;
-				Vector3 carUaz2 = this.carUaz.position;
-				carUaz2.y = height;
-				Vector3 position = carUaz2;
-				this.carUaz.position = position;
+				Vector3 position = carUaz.position;
+				position.y = 0.28f;
+				carUaz.position = position;
 				wheelUaz1.SetActive(true);
 				wheelUaz2.SetActive(false);
 			}
@@ -218,21 +205,17 @@ public class Bwheel : MonoBehaviour
 				}
 				if (update == 0)
 				{
-					float height = 0.4f;
-					Vector3 carGaz = this.carGaz.position;
-					carGaz.y = height;
-					Vector3 position = carGaz;
-					this.carGaz.position = position;
+					Vector3 position = carGaz.position;
+					position.y = 0.4f;
+					carGaz.position = position;
 					wheelGaz1.SetActive(true);
 					wheelGaz2.SetActive(false);
 				}
 				if (update == 1)
 				{
-					float height = 0.55f;
-					Vector3 carGaz1 = this.carGaz.position;
-					carGaz1.y = height;
-					Vector3 position = carGaz1;
-					this.carGaz.position = position;
+					Vector3 position = carGaz.position;
+					position.y = 0.55f;
+					carGaz.position = position;
 					wheelGaz1.SetActive(false);
 					wheelGaz2.SetActive(true);
 				}
@@ -240,11 +223,9 @@ public class Bwheel : MonoBehaviour
 			else
 			{
 				update = 0;
-				float height = 0.4f;
-				Vector3 carGaz2 = this.carGaz.position;
-				carGaz2.y = height;
-				Vector3 position = carGaz2;
-				this.carGaz.position = position;
+				Vector3 position = carGaz.position;
+				position.y = 0.4f;
+				carGaz.position = position;
 				wheelGaz1.SetActive(true);
 				wheelGaz2.SetActive(false);
 			}
@@ -265,21 +246,17 @@ public class Bwheel : MonoBehaviour
 				}
 				if (update == 0)
 				{
-					float height = 0.75f;
-					Vector3 carUmz = this.carUmz.position;
-					carUmz.y = height;
-					Vector3 position = carUmz;
-					this.carUmz.position = position;
+					Vector3 position = carUmz.position;
+					position.y = 0.75f;
+					carUmz.position = position;
 					wheelUmz1.SetActive(true);
 					wheelUmz2.SetActive(false);
 				}
 				if (update == 1)
 				{
-					float height = 0.75f;
-					Vector3 carUmz1 = this.carUmz.position;
-					carUmz1.y = height;
-					Vector3 position = carUmz1;
-					this.carUmz.position = position;
+					Vector3 position = carUmz.position;
+					position.y = 0.75f;
+					carUmz.position = position;
 					wheelUmz1.SetActive(false);
 					wheelUmz2.SetActive(true);
 				}
@@ -287,11 +264,9 @@ public class Bwheel : MonoBehaviour
 			else
 			{
 				update = 0;
-				float height = 0.75f;
-				Vector3 carUmz2 = this.carUmz.position;
-				carUmz2.y = height;
-				Vector3 position = carUmz2;
-				this.carUmz.position = position;
+				Vector3 position = carUmz.position;
+				position.y = 0.75f;
+				carUmz.position = position;
 				wheelUmz1.SetActive(true);
 				wheelUmz2.SetActive(false);
 			}
@@ -312,22 +287,18 @@ public class Bwheel : MonoBehaviour
 				}
 				if (update == 0)
 				{
-					float height = 0.7f;
-					Vector3 carKamaz = this.carKamaz.position;
-					carKamaz.y = height;
-					Vector3 position = carKamaz;
-					this.carKamaz.position = position;
+					Vector3 position = carKamaz.position;
+					position.y = 0.7f;
+					carKamaz.position = position;
 					wheelKamaz1.SetActive(true);
 					wheelKamaz2.SetActive(false);
 				}
-				// Kamaz raises the body to a y of 1 for the second wheel model, unlike the other
-				// vehicles, which use a float variable.
+				// Kamaz raises the body to a y of 1 for the second wheel model.
 				if (update == 1)
 				{
-					Vector3 carKamaz1 = this.carKamaz.position;
-					carKamaz1.y = 1;
-					Vector3 position = carKamaz1;
-					this.carKamaz.position = position;
+					Vector3 position = carKamaz.position;
+					position.y = 1;
+					carKamaz.position = position;
 					wheelKamaz1.SetActive(false);
 					wheelKamaz2.SetActive(true);
 				}
@@ -335,11 +306,9 @@ public class Bwheel : MonoBehaviour
 			else
 			{
 				update = 0;
-				float height = 0.7f;
-				Vector3 carKamaz2 = this.carKamaz.position;
-				carKamaz2.y = height;
-				Vector3 position = carKamaz2;
-				this.carKamaz.position = position;
+				Vector3 position = carKamaz.position;
+				position.y = 0.7f;
+				carKamaz.position = position;
 				wheelKamaz1.SetActive(true);
 				wheelKamaz2.SetActive(false);
 			}
