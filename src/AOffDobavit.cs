@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class AOffDobavit : MonoBehaviour
 {
-	private int car;
-
 	/// <summary>
 	/// Any touch released on this texture overwrites the saved level, starting flag and money with
 	/// fixed values.
@@ -18,10 +16,8 @@ public class AOffDobavit : MonoBehaviour
 			Touch touch = Input.GetTouch(i);
 			if (guiTexture.HitTest(touch.position))
 			{
-				TouchPhase phase = touch.phase;
-				if (phase == TouchPhase.Ended)
+				if (touch.phase == TouchPhase.Ended)
 				{
-					car = PlayerPrefs.GetInt("Car");
 					PlayerPrefs.SetInt("Level", 5);
 					PlayerPrefs.SetInt("MoneyStart", 1);
 					PlayerPrefs.SetInt("Money", 200000);

@@ -77,21 +77,17 @@ public class GUItexture : MonoBehaviour
 		// A background takes the full screen at the origin, replacing all placement done above.
 		if (fon)
 		{
-			int fullWidth = Screen.width;
 			var fullWidthInset = guiTexture.pixelInset;
-			fullWidthInset.width = fullWidth;
+			fullWidthInset.width = Screen.width;
 			guiTexture.pixelInset = fullWidthInset;
-			int fullHeight = Screen.height;
 			var fullHeightInset = guiTexture.pixelInset;
-			fullHeightInset.height = fullHeight;
+			fullHeightInset.height = Screen.height;
 			guiTexture.pixelInset = fullHeightInset;
-			int zeroX = 0;
 			var zeroXInset = guiTexture.pixelInset;
-			zeroXInset.x = zeroX;
+			zeroXInset.x = 0;
 			guiTexture.pixelInset = zeroXInset;
-			int zeroY = 0;
 			var zeroYInset = guiTexture.pixelInset;
-			zeroYInset.y = zeroY;
+			zeroYInset.y = 0;
 			guiTexture.pixelInset = zeroYInset;
 		}
 	}

@@ -74,28 +74,25 @@ public class LevelControl : MonoBehaviour
 		if (PlayerPrefs.GetFloat("PipkaLevel" + PlayerPrefs.GetInt("LevelOn")) != 0)
 		{
 			float x = PlayerPrefs.GetFloat("PipkaLevel" + PlayerPrefs.GetInt("LevelOn"));
-			Rect pipka2 = this.pipka2.pixelInset;
-			pipka2.x = x;
-			Rect inset = pipka2;
-			this.pipka2.pixelInset = inset;
+			Rect inset = pipka2.pixelInset;
+			inset.x = x;
+			pipka2.pixelInset = inset;
 		}
 		else
 		{
 			float x = cam.position.x / ligh + polosa.pixelInset.x;
-			Rect pipka21 = this.pipka2.pixelInset;
-			pipka21.x = x;
-			Rect inset = pipka21;
-			this.pipka2.pixelInset = inset;
+			Rect inset = pipka2.pixelInset;
+			inset.x = x;
+			pipka2.pixelInset = inset;
 		}
 	}
 	
 	public virtual void Update()
 	{
 		float x = cam.position.x / ligh + polosa.pixelInset.x;
-		Rect pipka1 = this.pipka1.pixelInset;
-		pipka1.x = x;
-		Rect inset = pipka1;
-		this.pipka1.pixelInset = inset;
+		Rect inset = pipka1.pixelInset;
+		inset.x = x;
+		pipka1.pixelInset = inset;
 		// Example: with money 100 and endPipka 500, x 250 gives 50 coins; negative x gives 0.
 		mil = (int) (money / endPipka * cam.position.x);
 		if (mil < 0)

@@ -66,11 +66,9 @@ public class MapLevelSelect : MonoBehaviour
 			{
 				colo = colo - 0.02f;
 			}
-			float a = colo;
 			Color color = textureObject.GetComponent<SpriteRenderer>().color;
-			color.a = a;
-			Color newColor = color;
-			textureObject.GetComponent<SpriteRenderer>().color = newColor;
+			color.a = colo;
+			textureObject.GetComponent<SpriteRenderer>().color = color;
 		}
 		// A fade to black runs over about 20 frames, then the chosen level is saved and the Garage
 		// scene is loaded.
@@ -79,8 +77,7 @@ public class MapLevelSelect : MonoBehaviour
 			float alpha = fon.color.a + 0.05f;
 			Color fonColor = fon.color;
 			fonColor.a = alpha;
-			Color newFonColor = fonColor;
-			fon.color = newFonColor;
+			fon.color = fonColor;
 			if (!(fon.color.a <= 1))
 			{
 				on = false;

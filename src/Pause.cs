@@ -58,9 +58,9 @@ public class Pause : MonoBehaviour {
 			// The fade steps 0.05 per frame, not per second, so it keeps running while paused;
 			// about 20 frames from transparent reach alpha above 1 and load Garage.
 			float colorA = fon.color.a + 0.05f ;
-			Color temp_color = fon.color;
-			temp_color.a = colorA;
-			fon.color = temp_color;
+			Color fonColor = fon.color;
+			fonColor.a = colorA;
+			fon.color = fonColor;
 			if (fon.color.a > 1) {
 				Application.LoadLevel ("Garage");
 			}

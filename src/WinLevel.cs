@@ -24,9 +24,9 @@ public class WinLevel : MonoBehaviour {
 			// frame.
 			if (endLevel > 3) {
 				float colorA = fon.color.a + 0.05f ;
-				Color temp_color = fon.color;
-				temp_color.a = colorA;
-				fon.color = temp_color;
+				Color fonColor = fon.color;
+				fonColor.a = colorA;
+				fon.color = fonColor;
 				if (fon.color.a > 1) {
 					Application.LoadLevel ("Map"); 
 				}
