@@ -36,9 +36,9 @@ public class Robot : MonoBehaviour {
 			// solid, so the parts fall apart; Boom can run again on later frames.
 			collider2D.isTrigger = true;
 			rigidbody2D.isKinematic = true;
-			foreach (GameObject ua in robot){
-				ua.collider2D.isTrigger = false; 
-				ua.rigidbody2D.isKinematic = false; 
+			foreach (GameObject part in robot){
+				part.collider2D.isTrigger = false; 
+				part.rigidbody2D.isKinematic = false; 
 			}
 		}
 	}

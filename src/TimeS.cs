@@ -8,9 +8,9 @@ public class TimeS : MonoBehaviour {
 			// fixedDeltaTime scales with timeScale (0.025 × 0.2 = 0.005) to keep physics steps
 			// smooth in slow motion.
 			Time.fixedDeltaTime = 0.005f; 
-			AudioSource[] a = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
+			AudioSource[] sources = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
 			// Pitch matches timeScale so audio slows along with the game.
-			foreach (AudioSource ua in a) ua.pitch = Time.timeScale;
+			foreach (AudioSource source in sources) source.pitch = Time.timeScale;
 		}
 	}
 
@@ -18,8 +18,8 @@ public class TimeS : MonoBehaviour {
 			if (coll.gameObject.tag == "Player") {
 			Time.timeScale = 1; 
 			Time.fixedDeltaTime = 0.025f; 
-			AudioSource[] a = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
-			foreach (AudioSource ua in a) ua.pitch = Time.timeScale;  
+			AudioSource[] sources = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
+			foreach (AudioSource source in sources) source.pitch = Time.timeScale;  
 			// The zone destroys itself on exit, so each slowdown happens once.
 			Destroy(gameObject); 
 		}	

@@ -7,8 +7,8 @@ public class b : MonoBehaviour
 	public GameObject lefh;
 	public GameObject cars;
 	
-	private int d;
-	private float x;
+	private int slide;
+	private float speed;
 	private float carPosition;
 	
 	public GameObject motor;
@@ -48,66 +48,66 @@ public class b : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (1==d)
+		if (1==slide)
 		{
 			// Speed drops by 1/23 each frame from 1, so a slide ends after about 23 frames or when
 			// it passes the target.
-			x = x - 0.04347826f;
+			speed = speed - 0.04347826f;
 			Vector3 carsPosition = cars.transform.position;
-			carsPosition.x = cars.transform.position.x - x;
+			carsPosition.x = cars.transform.position.x - speed;
 			cars.transform.position = carsPosition;
-			if ((carPosition-11 > cars.transform.position.x) || !(x >= 0.01f))
+			if ((carPosition-11 > cars.transform.position.x) || !(speed >= 0.01f))
 			{
 				carsPosition = cars.transform.position;
 				carsPosition.x = carPosition - 11;
 				cars.transform.position = carsPosition;
 				// Stores the car index from the final position, e.g. x -22 gives car 2.
 				PlayerPrefs.SetInt("Car", (int) (cars.transform.position.x / -11));
-				d = 0;
+				slide = 0;
 			}
 		}
-		if (-1==d)
+		if (-1==slide)
 		{
-			x = x - 0.04347826f;
+			speed = speed - 0.04347826f;
 			Vector3 carsPosition = cars.transform.position;
-			carsPosition.x = cars.transform.position.x + x;
+			carsPosition.x = cars.transform.position.x + speed;
 			cars.transform.position = carsPosition;
-			if ((carPosition+11 < cars.transform.position.x) || !(x >= 0.01f))
+			if ((carPosition+11 < cars.transform.position.x) || !(speed >= 0.01f))
 			{
 				carsPosition = cars.transform.position;
 				carsPosition.x = carPosition + 11;
 				cars.transform.position = carsPosition;
 				PlayerPrefs.SetInt("Car", (int) (cars.transform.position.x / -11));
-				d = 0;
+				slide = 0;
 			}
 		}
 	}
 	
-	public virtual void CarChange( int c )
+	public virtual void CarChange( int direction )
 	{
-		if (0==d)
+		if (0==slide)
 		{
 			carPosition = cars.transform.position.x;
 			// Bounds stop moving left past car 1 (x -11) and right past car 5 (x -55).
-			if ( (-1==c) && !(carPosition >= -11))
+			if ( (-1==direction) && !(carPosition >= -11))
 			{
-				d = c;
+				slide = direction;
 			}
-			if ( (1==c) && !(carPosition <= -55))
+			if ( (1==direction) && !(carPosition <= -55))
 			{
-				d = c;
+				slide = direction;
 			}
-			if (d != 0)
+			if (slide != 0)
 			{
 				// Upgrade buttons get the new car number, negated, so they only refresh; a blocked
 				// move sends nothing.
-				motor.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - c);
-				turbo.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - c);
-				fuel.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - c);
-				wheel.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - c);
-				prote.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - c);
+				motor.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - direction);
+				turbo.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - direction);
+				fuel.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - direction);
+				wheel.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - direction);
+				prote.SendMessage("Toch", -PlayerPrefs.GetInt("Car") - direction);
 			}
-			x = 1;
+			speed = 1;
 		}
 	}
 }
