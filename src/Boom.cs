@@ -39,12 +39,12 @@ public class Boom : MonoBehaviour {
 			// is often below 4.
 			for(var i = 0; i < Random.Range(0, 5); i++)
 			{
-				GameObject st = (GameObject)Instantiate(oskolok, transform.position, transform.rotation);
-				st.transform.parent = transform;
-				st.rigidbody2D.isKinematic = false;
-				st.collider2D.isTrigger = false;
-				st.particleSystem.Play();
-				st.rigidbody2D.AddForce(new Vector2(Random.Range(20,50), Random.Range(10,40)));
+				GameObject fragment = (GameObject)Instantiate(oskolok, transform.position, transform.rotation);
+				fragment.transform.parent = transform;
+				fragment.rigidbody2D.isKinematic = false;
+				fragment.collider2D.isTrigger = false;
+				fragment.particleSystem.Play();
+				fragment.rigidbody2D.AddForce(new Vector2(Random.Range(20,50), Random.Range(10,40)));
 			}
 			oskolok.rigidbody2D.isKinematic = false;
 			oskolok.collider2D.isTrigger = false;
@@ -63,13 +63,13 @@ public class Boom : MonoBehaviour {
 			{
 				// The push falls off linearly with horizontal distance, e.g. radius 4, power 100,
 				// x offset 1 gives (4-1)*25 = 75.
-				float y = obj2.transform.position.x - transform.position.x;
-				if (y > 0 && y < radius) y = (radius - y) * (power / radius);
-				else if (y < 0 && y > -radius) y = -(radius + y) * (power / radius);
-				else y = 0;
+				float push = obj2.transform.position.x - transform.position.x;
+				if (push > 0 && push < radius) push = (radius - push) * (power / radius);
+				else if (push < 0 && push > -radius) push = -(radius + push) * (power / radius);
+				else push = 0;
 				
 				// Any collider in range without a Rigidbody2D would throw here.
-				obj2.rigidbody2D.AddForceAtPosition(new Vector2(y, 0), obj2.transform.position);
+				obj2.rigidbody2D.AddForceAtPosition(new Vector2(push, 0), obj2.transform.position);
 			}
 			
 			Destroy(bochSprite);

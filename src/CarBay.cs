@@ -19,15 +19,15 @@ public class CarBay : MonoBehaviour
 		Toch(-PlayerPrefs.GetInt("Car"));
 	}
 		
-	public virtual void Toch( int on )
+	public virtual void Toch( int car )
 	{
-		int a = PlayerPrefs.GetInt("Car");
+		int selectedCar = PlayerPrefs.GetInt("Car");
 	
-		if ( (on >0) && (PlayerPrefs.GetInt("Money") - price > -1))
+		if ( (car >0) && (PlayerPrefs.GetInt("Money") - price > -1))
 		{
 			// Records the purchase under the currently selected car from prefs, not under
 			// carNumber.
-			PlayerPrefs.SetInt("CarBay" + a, 1);
+			PlayerPrefs.SetInt("CarBay" + selectedCar, 1);
 			money.text = string.Empty + (PlayerPrefs.GetInt("Money") - price);
 			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - price);
 			fx.audio.Play();

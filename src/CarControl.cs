@@ -24,7 +24,7 @@ public class CarControl : MonoBehaviour {
 	public float radius2;
 	public float klirens2;
 
-	private bool hxh;
+	private bool allWheelDrive;
 	
 	public GameObject wheelObjectF;
 	public GameObject wheelObjectB;
@@ -66,27 +66,27 @@ public class CarControl : MonoBehaviour {
 		if(car == 1)
 		{
 			carName = "Vaz";
-			hxh = false;
+			allWheelDrive = false;
 		}
 		if(car == 2)
 		{
 			carName = "Uaz";
-			hxh = true;
+			allWheelDrive = true;
 		}
 		if(car == 3)
 		{
 			carName = "Gaz";
-			hxh = false;
+			allWheelDrive = false;
 		}
 		if(car == 4)
 		{
 			carName = "Umz";
-			hxh = true;
+			allWheelDrive = true;
 		}
 		if(car == 5)
 		{
 			carName = "Kam";
-			hxh = true;
+			allWheelDrive = true;
 		}
 		
 		carLevel = PlayerPrefs.GetInt("LevelOn");
@@ -179,12 +179,12 @@ public class CarControl : MonoBehaviour {
 		if(Input.GetKey(KeyCode.RightArrow) && rigidbody2D.velocity.x < speedMax)
 		{
 			SetMotorSpeed(wheelJointB, -motor);
-			if(hxh) SetMotorSpeed(wheelJointF, -motor);
+			if(allWheelDrive) SetMotorSpeed(wheelJointF, -motor);
 		}
 		else if(Input.GetKey(KeyCode.LeftArrow))
 		{
 			SetMotorSpeed(wheelJointB, motor);
-			if(hxh) SetMotorSpeed(wheelJointF, motor);
+			if(allWheelDrive) SetMotorSpeed(wheelJointF, motor);
 		}
 		else
 		{
@@ -241,7 +241,7 @@ public class CarControl : MonoBehaviour {
 					if (touch.phase  == TouchPhase.Stationary)
 					{
 						SetMotorSpeed(wheelJointB, -motor - turboPower);
-						if(hxh) SetMotorSpeed(wheelJointF, -motor - turboPower);
+						if(allWheelDrive) SetMotorSpeed(wheelJointF, -motor - turboPower);
 						fuel -= Time.deltaTime * carLevel;
 					}
 				} else fuel -= Time.deltaTime * carLevel;

@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class Language : MonoBehaviour
 {
-	private TextMesh[] aSources;
+	private TextMesh[] aTextMesh;
 	private GUIText[] aGuiText;
 	public bool menuOn;
 	public GameObject menu;
@@ -22,7 +22,7 @@ public class Language : MonoBehaviour
 		{
 			rese.SetActive(true);
 		}
-		aSources = (TextMesh[]) FindObjectsOfType(typeof(TextMesh));
+		aTextMesh = (TextMesh[]) FindObjectsOfType(typeof(TextMesh));
 		if (reseOn)
 		{
 			rese.SetActive(false);
@@ -54,15 +54,15 @@ public class Language : MonoBehaviour
 	{
 		if (1==ruOn)
 		{
-			for (int i = 0; i < aSources.Length; i++)
+			for (int i = 0; i < aTextMesh.Length; i++)
 			{
-				if ("TextRu" == aSources[i].name)
+				if ("TextRu" == aTextMesh[i].name)
 				{
-					aSources[i].gameObject.SetActive(true);
+					aTextMesh[i].gameObject.SetActive(true);
 				}
-				if ("TextEn" == aSources[i].name)
+				if ("TextEn" == aTextMesh[i].name)
 				{
-					aSources[i].gameObject.SetActive(false);
+					aTextMesh[i].gameObject.SetActive(false);
 				}
 			}
 			for (int i = 0; i < aGuiText.Length; i++)
@@ -82,15 +82,15 @@ public class Language : MonoBehaviour
 		}
 		else
 		{
-			for (int i = 0; i < aSources.Length; i++)
+			for (int i = 0; i < aTextMesh.Length; i++)
 			{
-				if ("TextRu" == aSources[i].name)
+				if ("TextRu" == aTextMesh[i].name)
 				{
-					aSources[i].gameObject.SetActive(false);
+					aTextMesh[i].gameObject.SetActive(false);
 				}
-				if ("TextEn" == aSources[i].name)
+				if ("TextEn" == aTextMesh[i].name)
 				{
-					aSources[i].gameObject.SetActive(true);
+					aTextMesh[i].gameObject.SetActive(true);
 				}
 			}
 			for (int i = 0; i < aGuiText.Length; i++)
