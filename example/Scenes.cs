@@ -189,10 +189,10 @@ public static class Scenes
 		var cars = Make("Cars");
 		float[] bodyHeights = { -0.09f, 0.28f, 0.4f, 0.75f, 0.7f };
 		int[] prices = { 0, 2000, 5000, 10000, 20000 };
-		var bodies = new Transform[5];
-		var wheels = new GameObject[10];
-		var armours = new GameObject[5];
-		for (int k = 0; k < 5; k++)
+		var bodies = new Transform[carNames.Length];
+		var wheels = new GameObject[2 * carNames.Length];
+		var armours = new GameObject[carNames.Length];
+		for (int k = 0; k < carNames.Length; k++)
 		{
 			string name = carNames[k];
 			var car = Make(name, 11 * (k + 1), 0, cars);
@@ -216,9 +216,9 @@ public static class Scenes
 		}
 
 		// The upgrade buttons, each with its bar and price label; ButonRazmer spreads them out.
-		var upgrades = new GameObject[5];
 		string[] upgradeNames = { "Motor", "Turbo", "Fuel", "Wheel", "Protect" };
-		for (int i = 0; i < 5; i++) upgrades[i] = Button(upgradeNames[i], 0, -3.5f);
+		var upgrades = new GameObject[upgradeNames.Length];
+		for (int i = 0; i < upgradeNames.Length; i++) upgrades[i] = Button(upgradeNames[i], 0, -3.5f);
 		Bar(upgrades[0].AddComponent<Bmotor>(), moneyLabel);
 		Bar(upgrades[1].AddComponent<Bturbo>(), moneyLabel);
 		Bar(upgrades[2].AddComponent<Bfuel>(), moneyLabel);
@@ -350,8 +350,8 @@ public static class Scenes
 		pauseControl.fon = fon;
 		menu.SetActive(false);
 
-		var cars = new GameObject[5];
-		for (int k = 0; k < 5; k++) cars[k] = Car(k, gas, turbo.guiTexture, fon, prohod);
+		var cars = new GameObject[carNames.Length];
+		for (int k = 0; k < carNames.Length; k++) cars[k] = Car(k, gas, turbo.guiTexture, fon, prohod);
 		level.carVaz = cars[0];
 		level.carUaz = cars[1];
 		level.carGaz = cars[2];
