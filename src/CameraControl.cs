@@ -58,9 +58,9 @@ public class CameraControl : MonoBehaviour {
 		
 		// Dividing by fonX gives parallax: with fonX 2, the background moves half as far as the
 		// camera.
-		var posibleX = gameObject.transform.position.x / fonX;
+		var backgroundX = gameObject.transform.position.x / fonX;
 		
-		backg.position = new Vector3(posibleX, backg.position.y, backg.position.z);	
+		backg.position = new Vector3(backgroundX, backg.position.y, backg.position.z);	
 			
 	}
 }
